@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+public class ProgramTests
+{
+    static string Run(string input)
+    {
+        StringWriter output = new StringWriter();
+        Console.SetIn(new StringReader(input));
+        Console.SetOut(output);
+        Assembly.Load("_____________7.5").EntryPoint.Invoke(null, new object[] { new string[0] });
+        return output.ToString();
+    }
+
+    [Fact]
+    public void AppendsTypedLinesAndPrintsThem()
+    {
+        string file = Path.GetTempFileName();
+        string output = Run(file + "\n1\nfirst\n1\nsecond\n2\n0\n");
+        Assert.Equal(new[] { "first", "second" }, File.ReadAllLines(file));
+        Assert.Contains("first\nsecond\n", output.Replace("\r", ""));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void ReversesLines()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllLines(file, new[] { "a", "b", "c" });
+        Run(file + "\n3\n0\n");
+        Assert.Equal(new[] { "c", "b", "a" }, File.ReadAllLines(file));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void PrintsLongestLine()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllLines(file, new[] { "ab", "longest", "abc" });
+        string output = Run(file + "\n4\n0\n");
+        Assert.Contains("longest", output);
+        Assert.DoesNotContain("abc", output);
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void ChangesFile()
+    {
+        string first = Path.GetTempFileName();
+        string second = Path.GetTempFileName();
+        File.WriteAllLines(first, new[] { "one" });
+        File.WriteAllLines(second, new[] { "two" });
+        string output = Run(first + "\n6\n" + second + "\n2\n0\n");
+        Assert.Contains("two", output);
+        Assert.DoesNotContain("one", output);
+        File.Delete(first);
+        File.Delete(second);
+    }
+
+    [Fact]
+    public void WrongChoiceIsReportedAndMenuGoesOn()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllLines(file, new[] { "content" });
+        string output = Run(file + "\n9\n2\n0\n");
+        Assert.Contains("Не правильный выбор!", output);
+        Assert.Contains("content", output);
+        File.Delete(file);
+    }
+}
