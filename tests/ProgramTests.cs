@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Xunit;
@@ -42,6 +43,23 @@ public class ProgramTests
         string output = Run(file + "\n4\n0\n");
         Assert.Contains("longest", output);
         Assert.DoesNotContain("abc", output);
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void ShuffleKeepsLinesAndDrawsEveryOrder()
+    {
+        string file = Path.GetTempFileName();
+        HashSet<string> orders = new HashSet<string>();
+        for (int k = 0; k < 20; k++)
+        {
+            File.WriteAllLines(file, new[] { "a", "b" });
+            Run(file + "\n5\n0\n");
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(new[] { "a", "b" }, new SortedSet<string>(lines));
+            orders.Add(string.Join(",", lines));
+        }
+        Assert.Equal(2, orders.Count);
         File.Delete(file);
     }
 

@@ -123,7 +123,7 @@ namespace Лабораторная_7._5
                         
                         for (j = 0; j < i; j++)
                         {
-                            n = random.Next(0, (i-1));
+                            n = random.Next(0, i);
                             c = s[j];
                             s[j] = s[n];
                             s[n] = c;
