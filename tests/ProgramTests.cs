@@ -19,7 +19,9 @@ public class ProgramTests
     public void AppendsTypedLinesAndPrintsThem()
     {
         string file = Path.GetTempFileName();
-        string output = Run(file + "\n1\nfirst\n1\nsecond\n2\n0\n");
+        File.Delete(file);
+        string output = Run(file + "\n2\n1\nfirst\n1\nsecond\n2\n0\n");
+        Assert.Contains("Файл не найден!", output);
         Assert.Equal(new[] { "first", "second" }, File.ReadAllLines(file));
         Assert.Contains("first\nsecond\n", output.Replace("\r", ""));
         File.Delete(file);
@@ -43,6 +45,8 @@ public class ProgramTests
         string output = Run(file + "\n4\n0\n");
         Assert.Contains("longest", output);
         Assert.DoesNotContain("abc", output);
+        File.WriteAllText(file, "");
+        Assert.Contains("Операция успешно выполнена!", Run(file + "\n4\n0\n"));
         File.Delete(file);
     }
 
@@ -82,8 +86,9 @@ public class ProgramTests
     {
         string file = Path.GetTempFileName();
         File.WriteAllLines(file, new[] { "content" });
-        string output = Run(file + "\n9\n2\n0\n");
-        Assert.Contains("Не правильный выбор!", output);
+        string output = Run(file + "\n9\nx\n2\n0\n");
+        Assert.Equal(3, output.Split("Не правильный выбор!").Length);
+        Assert.Equal(2, output.Split("Операция успешно выполнена!").Length);
         Assert.Contains("content", output);
         File.Delete(file);
     }

@@ -24,14 +24,24 @@ namespace Лабораторная_7._5
                     Console.WriteLine("Для вывода самой длинной строки, наберите 4");
                     Console.WriteLine("Для перемешивания строк в случайном порядке, наберите 5");
                     Console.WriteLine("Для смены пути, нажмите 6");
-                    p = Convert.ToInt32(Console.ReadLine());
+                    b = Console.ReadLine();
+                    if (!int.TryParse(b, out p) && b != null)
+                        p = -1;
                     if (p > 6 || p < 0)
+                    {
                         Console.WriteLine("Не правильный выбор!");
+                        continue;
+                    }
                     if (p == 6)
                         goto next;
                     i = 0;
                     l = 0;
                     if (p == 0) return;
+                    if (p > 1 && !File.Exists(a))
+                    {
+                        Console.WriteLine("Файл не найден!");
+                        continue;
+                    }
                     if (p == 1)
                     {
                         using (StreamWriter sw = File.AppendText(a))
@@ -90,7 +100,7 @@ namespace Лабораторная_7._5
                         }
                         using (StreamReader sr = File.OpenText(a))
                         {
-                            l = sr.ReadLine().Length;
+                            l = (sr.ReadLine() ?? "").Length;
                         }
                         n = 0;
                         using (StreamReader sr = File.OpenText(a))
@@ -104,7 +114,8 @@ namespace Лабораторная_7._5
                                 }
                             }
                         }
-                        Console.WriteLine(s[n]);
+                        if (i > 0)
+                            Console.WriteLine(s[n]);
                     }
                     if (p == 5)
                     {
