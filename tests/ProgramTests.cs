@@ -11,7 +11,7 @@ public class ProgramTests
         StringWriter output = new StringWriter();
         Console.SetIn(new StringReader(input));
         Console.SetOut(output);
-        Assembly.Load("_____________7.5").EntryPoint.Invoke(null, new object[] { new string[0] });
+        Assembly.Load("Лабораторная_7._5").EntryPoint.Invoke(null, new object[] { new string[0] });
         return output.ToString();
     }
 
