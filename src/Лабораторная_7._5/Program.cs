@@ -7,14 +7,14 @@ namespace Лабораторная_7._5
     {
         static void Main(string[] args)
         {
-            string a, b, c;
-            int p, i, j, l, n, m;
+            string path, line, temp;
+            int choice, count, j, maxLength, index, length;
             Random random = new Random();
             next:
             while (true)
             {
                 Console.WriteLine("Введите полное имя файла:");
-                a = Console.ReadLine();
+                path = Console.ReadLine();
                 while (true)
                 {
                     Console.WriteLine("Для выхода из программы, наберите 0");
@@ -24,127 +24,127 @@ namespace Лабораторная_7._5
                     Console.WriteLine("Для вывода самой длинной строки, наберите 4");
                     Console.WriteLine("Для перемешивания строк в случайном порядке, наберите 5");
                     Console.WriteLine("Для смены пути, нажмите 6");
-                    b = Console.ReadLine();
-                    if (!int.TryParse(b, out p) && b != null)
-                        p = -1;
-                    if (p > 6 || p < 0)
+                    line = Console.ReadLine();
+                    if (!int.TryParse(line, out choice) && line != null)
+                        choice = -1;
+                    if (choice > 6 || choice < 0)
                     {
                         Console.WriteLine("Не правильный выбор!");
                         continue;
                     }
-                    if (p == 6)
+                    if (choice == 6)
                         goto next;
-                    i = 0;
-                    l = 0;
-                    if (p == 0) return;
-                    if (p > 1 && !File.Exists(a))
+                    count = 0;
+                    maxLength = 0;
+                    if (choice == 0) return;
+                    if (choice > 1 && !File.Exists(path))
                     {
                         Console.WriteLine("Файл не найден!");
                         continue;
                     }
-                    if (p == 1)
+                    if (choice == 1)
                     {
-                        using (StreamWriter sw = File.AppendText(a))
+                        using (StreamWriter sw = File.AppendText(path))
                         {
                             sw.WriteLine(Console.ReadLine());
                         }
                     }
-                    if (p == 2)
+                    if (choice == 2)
                     {
-                        using (StreamReader sr = File.OpenText(a))
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            while ((b = sr.ReadLine()) != null)
-                                Console.WriteLine(b);
+                            while ((line = sr.ReadLine()) != null)
+                                Console.WriteLine(line);
                         }
                     }
-                    if (p == 3)
+                    if (choice == 3)
                     {
-                        string[] s;
-                        using (StreamReader sr = File.OpenText(a))
+                        string[] lines;
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            while ((b = sr.ReadLine()) != null)
-                                Console.WriteLine(b);
+                            while ((line = sr.ReadLine()) != null)
+                                Console.WriteLine(line);
                         }
-                        using (StreamReader sr = File.OpenText(a))
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            while ((b = sr.ReadLine()) != null)
-                                i += 1;
+                            while ((line = sr.ReadLine()) != null)
+                                count += 1;
                         }
-                        s = new string[i];
-                        using (StreamReader sr = File.OpenText(a))
+                        lines = new string[count];
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            for (j = 0; j < i; j++)
-                                s[j] = sr.ReadLine();
+                            for (j = 0; j < count; j++)
+                                lines[j] = sr.ReadLine();
                         }
-                        using (FileStream sw = File.Open(a, FileMode.Open))
-                        { sw.SetLength(0); }
-                        using (StreamWriter sw = File.AppendText(a))
+                        using (FileStream fs = File.Open(path, FileMode.Open))
+                        { fs.SetLength(0); }
+                        using (StreamWriter sw = File.AppendText(path))
                         {
-                            for (j = (i - 1); j >= 0; j--)
-                                sw.WriteLine(Convert.ToString(s[j]));
+                            for (j = (count - 1); j >= 0; j--)
+                                sw.WriteLine(Convert.ToString(lines[j]));
                         }
                     }
-                    if (p == 4)
+                    if (choice == 4)
                     {
-                        string[] s;
-                        using (StreamReader sr = File.OpenText(a))
+                        string[] lines;
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            while ((b = sr.ReadLine()) != null)
-                                i += 1;
+                            while ((line = sr.ReadLine()) != null)
+                                count += 1;
                         }
-                        s = new string[i];
-                        using (StreamReader sr = File.OpenText(a))
+                        lines = new string[count];
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            for (j = 0; j < i; j++)
-                                s[j] = sr.ReadLine();
+                            for (j = 0; j < count; j++)
+                                lines[j] = sr.ReadLine();
                         }
-                        using (StreamReader sr = File.OpenText(a))
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            l = (sr.ReadLine() ?? "").Length;
+                            maxLength = (sr.ReadLine() ?? "").Length;
                         }
-                        n = 0;
-                        using (StreamReader sr = File.OpenText(a))
+                        index = 0;
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            for (j = 0; j < i; j++)
+                            for (j = 0; j < count; j++)
                             {
-                                if ((m = sr.ReadLine().Length) > l)
+                                if ((length = sr.ReadLine().Length) > maxLength)
                                 {
-                                    l = m;
-                                    n = j;
+                                    maxLength = length;
+                                    index = j;
                                 }
                             }
                         }
-                        if (i > 0)
-                            Console.WriteLine(s[n]);
+                        if (count > 0)
+                            Console.WriteLine(lines[index]);
                     }
-                    if (p == 5)
+                    if (choice == 5)
                     {
-                        string[] s;
-                        using (StreamReader sr = File.OpenText(a))
+                        string[] lines;
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            while ((b = sr.ReadLine()) != null)
-                                i += 1;
+                            while ((line = sr.ReadLine()) != null)
+                                count += 1;
                         }
-                        s = new string[i];
-                        using (StreamReader sr = File.OpenText(a))
+                        lines = new string[count];
+                        using (StreamReader sr = File.OpenText(path))
                         {
-                            for (j = 0; j < i; j++)
-                                s[j] = sr.ReadLine();
+                            for (j = 0; j < count; j++)
+                                lines[j] = sr.ReadLine();
                         }
                         
-                        for (j = 0; j < i; j++)
+                        for (j = 0; j < count; j++)
                         {
-                            n = random.Next(0, i);
-                            c = s[j];
-                            s[j] = s[n];
-                            s[n] = c;
+                            index = random.Next(0, count);
+                            temp = lines[j];
+                            lines[j] = lines[index];
+                            lines[index] = temp;
                         }
-                        using (FileStream sw = File.Open(a, FileMode.Open))
-                        { sw.SetLength(0); }
-                        using (StreamWriter sw = File.AppendText(a))
+                        using (FileStream fs = File.Open(path, FileMode.Open))
+                        { fs.SetLength(0); }
+                        using (StreamWriter sw = File.AppendText(path))
                         {
-                            for (j = 0; j < i; j++)
-                                sw.WriteLine(Convert.ToString(s[j]));
+                            for (j = 0; j < count; j++)
+                                sw.WriteLine(Convert.ToString(lines[j]));
                         }
                     }
                     Console.WriteLine("Операция успешно выполнена!");
