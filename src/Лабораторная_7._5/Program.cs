@@ -80,8 +80,8 @@ namespace Лабораторная_7._5
                         { fs.SetLength(0); }
                         using (StreamWriter sw = File.AppendText(path))
                         {
-                            for (j = (count - 1); j >= 0; j--)
-                                sw.WriteLine(Convert.ToString(lines[j]));
+                            for (j = count - 1; j >= 0; j--)
+                                sw.WriteLine(lines[j]);
                         }
                     }
                     if (choice == 4)
@@ -144,7 +144,7 @@ namespace Лабораторная_7._5
                         using (StreamWriter sw = File.AppendText(path))
                         {
                             for (j = 0; j < count; j++)
-                                sw.WriteLine(Convert.ToString(lines[j]));
+                                sw.WriteLine(lines[j]);
                         }
                     }
                     Console.WriteLine("Операция успешно выполнена!");
